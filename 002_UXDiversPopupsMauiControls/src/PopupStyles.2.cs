@@ -1,0 +1,9 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace UXDivers.Popups.Maui.Controls;
+
+[XamlFilePath("Controls/Theme/PopupStyles.xaml")]
+public partial class PopupStyles : ResourceDictionary
+{
+}

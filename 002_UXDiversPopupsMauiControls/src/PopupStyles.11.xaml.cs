@@ -3,7 +3,6 @@ using Binding = Microsoft.Maui.Controls.Binding;
 using RelativeBindingSource = Microsoft.Maui.Controls.RelativeBindingSource;
 namespace UXDivers.Popups.Maui.Controls;
 
-[global::Microsoft.Maui.Controls.Xaml.XamlFilePath("Controls/Theme/PopupStyles.xaml")]
 public partial class PopupStyles : global::Microsoft.Maui.Controls.ResourceDictionary
 {
     /// <summary>

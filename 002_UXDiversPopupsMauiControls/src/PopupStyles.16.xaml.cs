@@ -37,7 +37,7 @@ public partial class PopupStyles : ResourceDictionary
 			card.SetBinding(Border.StrokeProperty, TemplatedBinding("PopupBorderBrush"));
 			card.SetBinding(Border.StrokeShapeProperty, new Binding(
 				"PopupCornerRadius",
-				converter: (IValueConverter)((ResourceDictionary)root)["PopupCornerRadiusToStrokeShapeConverter"],
+				converter: (IValueConverter)((ResourceDictionary)this.root)["PopupCornerRadiusToStrokeShapeConverter"],
 				source: RelativeBindingSource.TemplatedParent));
 			card.SetBinding(Border.StrokeThicknessProperty, TemplatedBinding("PopupBorderThickness"));
 			// The card spans both rows so it backs the text and the buttons. Adding it first

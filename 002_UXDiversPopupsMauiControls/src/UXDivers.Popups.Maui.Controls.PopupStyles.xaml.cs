@@ -6,7 +6,6 @@ using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace UXDivers.Popups.Maui.Controls;
 
-[XamlFilePath("Controls/Theme/PopupStyles.xaml")]
 public partial class PopupStyles : ResourceDictionary
 {
     /// <summary>
@@ -122,6 +121,18 @@ public partial class PopupStyles : ResourceDictionary
         layout.Children.Add(scrollView);
 
         return layout;
+    }
+
+    /// <summary>
+    /// Builds the content of one option group: a group is a collection of options, stacked
+    /// vertically, each made by the popup's ItemDataTemplate.
+    /// </summary>
+    object LoadOptionSheetGroupTemplate()
+    {
+        var options = new VerticalStackLayout();
+        options.SetBinding(BindableLayout.ItemsSourceProperty, new Binding(Binding.SelfPath));
+        options.SetBinding(BindableLayoutProperties.FlexibleItemTemplateProperty, TemplateBinding("ItemDataTemplate"));
+        return options;
     }
 
     /// <summary>

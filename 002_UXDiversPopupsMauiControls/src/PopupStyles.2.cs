@@ -1,9 +1,0 @@
-using Microsoft.Maui.Controls;
-using Microsoft.Maui.Controls.Xaml;
-
-namespace UXDivers.Popups.Maui.Controls;
-
-[XamlFilePath("Controls/Theme/PopupStyles.xaml")]
-public partial class PopupStyles : ResourceDictionary
-{
-}

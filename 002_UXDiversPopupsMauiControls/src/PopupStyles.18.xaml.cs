@@ -127,8 +127,8 @@ namespace UXDivers.Popups.Maui.Controls
             private object GetStaticResource(INameScope nameScope, string key, params object[] parents)
             {
                 // Static resource lookup walks the parents in order, so the element-specific chain
-                // passed in goes first and the outer parentValues (the dictionary) follow; with closeLabel and
-                // container, values holds three entries in that order.
+                // passed in goes first and the outer parentValues (the dictionary) follow; with
+                // closeLabel and container, values holds three entries in that order.
                 var values = new object[parents.Length + parentValues.Length];
                 Array.Copy(parents, 0, values, 0, parents.Length);
                 Array.Copy(parentValues, 0, values, parents.Length, parentValues.Length);

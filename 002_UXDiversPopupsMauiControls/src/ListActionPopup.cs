@@ -16,13 +16,13 @@ public partial class ListActionPopup : Popup
     /// Gets or sets the popup title text.
     /// </summary>
     [AutoBindable]
-    public partial string Title { get; set; }
+    public partial string? Title { get; set; }
 
     /// <summary>
     /// Gets or sets the close button's icon glyph; when empty a drawn cross is shown instead.
     /// </summary>
     [AutoBindable]
-    public partial string CloseButtonIconText { get; set; }
+    public partial string? CloseButtonIconText { get; set; }
 
     /// <summary>
     /// Gets or sets the close button's icon color; when null the TextColor resource is used.
@@ -52,7 +52,7 @@ public partial class ListActionPopup : Popup
     /// Gets or sets the action button text.
     /// </summary>
     [AutoBindable]
-    public partial string ActionButtonText { get; set; }
+    public partial string? ActionButtonText { get; set; }
 
     /// <summary>
     /// Gets or sets the action button command.

@@ -1,3 +1,7 @@
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+
 namespace UXDivers.Popups.Maui.Controls;
 
 /// <summary>
@@ -6,4 +10,27 @@ namespace UXDivers.Popups.Maui.Controls;
 /// </summary>
 public partial class Popup : ContentPage
 {
+    /// <summary>
+    /// Gets or sets the popup background brush.
+    /// </summary>
+    [AutoBindable(DefaultValue = "PopupColorBackground", ResourceKeyInDictionary = true)]
+    public partial Brush? PopupBackground { get; set; }
+
+    /// <summary>
+    /// Gets or sets the popup border brush.
+    /// </summary>
+    [AutoBindable(DefaultValue = "FormColorBackground", ResourceKeyInDictionary = true)]
+    public partial Brush? PopupBorderBrush { get; set; }
+
+    /// <summary>
+    /// Gets or sets the popup corner radius.
+    /// </summary>
+    [AutoBindable(DefaultValue = "ElementBorderRadius", ResourceKeyInDictionary = true)]
+    public partial CornerRadius PopupCornerRadius { get; set; }
+
+    /// <summary>
+    /// Gets or sets the popup border thickness.
+    /// </summary>
+    [AutoBindable(DefaultValue = "ElementBorderThickness", ResourceKeyInDictionary = true)]
+    public partial Thickness PopupBorderThickness { get; set; }
 }

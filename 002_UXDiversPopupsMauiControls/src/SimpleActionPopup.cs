@@ -11,30 +11,6 @@ namespace UXDivers.Popups.Maui.Controls;
 public partial class SimpleActionPopup : Popup
 {
     /// <summary>
-    /// Gets or sets the popup background brush.
-    /// </summary>
-    [AutoBindable(DefaultValue = "PopupColorBackground", ResourceKeyInDictionary = true)]
-    public partial Brush? PopupBackground { get; set; }
-
-    /// <summary>
-    /// Gets or sets the popup border brush.
-    /// </summary>
-    [AutoBindable(DefaultValue = "FormColorBackground", ResourceKeyInDictionary = true)]
-    public partial Brush? PopupBorderBrush { get; set; }
-
-    /// <summary>
-    /// Gets or sets the popup corner radius.
-    /// </summary>
-    [AutoBindable(DefaultValue = "ElementBorderRadius", ResourceKeyInDictionary = true)]
-    public partial CornerRadius PopupCornerRadius { get; set; }
-
-    /// <summary>
-    /// Gets or sets the popup border thickness.
-    /// </summary>
-    [AutoBindable(DefaultValue = "ElementBorderThickness", ResourceKeyInDictionary = true)]
-    public partial Thickness PopupBorderThickness { get; set; }
-
-    /// <summary>
     /// Gets or sets the popup title text.
     /// </summary>
     [AutoBindable(DefaultValue = "Headline")]

@@ -1,22 +1,14 @@
 using UXDivers.Popups.Maui.Controls;
-using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace Program.Tests;
 
 public class ListActionPopupTests
 {
-    static DataTemplate ItemLabel() => new(() =>
-    {
-        var label = new Label();
-        label.SetBinding(Label.TextProperty, Binding.SelfPath);
-        return label;
-    });
-
     [Fact]
     public async Task Items_are_made_by_the_item_template()
     {
         var app = new TestApp();
-        var popup = new ListActionPopup { Title = "Pick", ItemsSource = new[] { "One", "Two" }, ItemDataTemplate = ItemLabel() };
+        var popup = new ListActionPopup { Title = "Pick", ItemsSource = new[] { "One", "Two" }, ItemDataTemplate = TestApp.TextOf() };
 
         var tree = await app.Show(popup);
 
@@ -33,7 +25,7 @@ public class ListActionPopupTests
 
         var tree = await app.Show(popup);
         var glyph = tree.OfType<Label>().Single(label => label.Text == "\uE1B2");
-        var cross = (Grid)tree.OfType<Path>().Single().Parent;
+        var cross = TestApp.DrawnIcon(tree);
 
         Assert.Equal((true, false), (glyph.IsVisible, cross.IsVisible));
 

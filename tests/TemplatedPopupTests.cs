@@ -1,5 +1,4 @@
 using UXDivers.Popups.Maui.Controls;
-using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace Program.Tests;
 
@@ -10,18 +9,9 @@ public class TemplatedPopupTests
     int ran;
     Command Count() => new(() => ran++);
 
-    static DataTemplate TextOf() => new(() =>
-    {
-        var label = new Label();
-        label.SetBinding(Label.TextProperty, Binding.SelfPath);
-        return label;
-    });
-
     static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().Command.Execute(null);
 
     static string?[] Texts(IEnumerable<IVisualTreeElement> tree) => tree.OfType<Label>().Where(label => label.IsVisible).Select(label => label.Text).ToArray();
-
-    static Grid DrawnIcon(List<IVisualTreeElement> tree) => (Grid)tree.OfType<Path>().Single().Parent;
 
     [Fact]
     public async Task IconTextPopup_shows_its_values_and_runs_the_action()
@@ -50,7 +40,7 @@ public class TemplatedPopupTests
         Assert.Equal(["Share"], Texts(tree));
         Assert.Equal("Body", tree.OfType<ContentPresenter>().Single().GetVisualTreeDescendants().OfType<Entry>().Single().Text);
         Assert.Equal("Send", tree.OfType<Button>().Single().Text);
-        Tap(DrawnIcon(tree));
+        Tap(TestApp.DrawnIcon(tree));
         Assert.Equal(1, ran);
     }
 
@@ -83,13 +73,13 @@ public class TemplatedPopupTests
         var root = (Grid)tree[0];
 
         Assert.Equal(texts, Texts(tree));
-        Assert.False(DrawnIcon(tree).IsVisible);
+        Assert.False(TestApp.DrawnIcon(tree).IsVisible);
         Assert.Equal(LayoutOptions.Start, root.VerticalOptions);
 
         popup.SetValue(iconText, "");
         popup.SetValue(position, PopupVerticalPosition.Bottom);
         Assert.Equal(texts.Skip(1), Texts(tree));
-        Assert.True(DrawnIcon(tree).IsVisible);
+        Assert.True(TestApp.DrawnIcon(tree).IsVisible);
         Assert.Equal(LayoutOptions.End, root.VerticalOptions);
     }
 
@@ -99,7 +89,7 @@ public class TemplatedPopupTests
         var app = new TestApp();
         var popup = new FormPopup
         {
-            Title = "Sign up", Text = "Your details.", Items = new[] { "Name", "Mail" }, ItemDataTemplate = TextOf(),
+            Title = "Sign up", Text = "Your details.", Items = new[] { "Name", "Mail" }, ItemDataTemplate = TestApp.TextOf(),
             ActionButtonText = "Join", SecondaryActionText = "Member?", SecondaryActionLinkText = "Log in", SecondaryActionLinkCommand = Count(),
         };
 
@@ -121,7 +111,7 @@ public class TemplatedPopupTests
     public async Task FormPopup_item_template_may_be_a_selector()
     {
         var app = new TestApp();
-        var popup = new FormPopup { Items = new[] { "Id", "Name" }, ItemDataTemplate = new ByLength(TextOf(), new DataTemplate(() => new Entry())) };
+        var popup = new FormPopup { Items = new[] { "Id", "Name" }, ItemDataTemplate = new ByLength(TestApp.TextOf(), new DataTemplate(() => new Entry())) };
 
         var tree = await app.Show(popup);
 
@@ -138,7 +128,7 @@ public class TemplatedPopupTests
         var tree = await app.Show(popup);
 
         Assert.Equal([Glyph, "Terms", "Read them."], Texts(tree));
-        Assert.False(DrawnIcon(tree).IsVisible);
+        Assert.False(TestApp.DrawnIcon(tree).IsVisible);
         Tap(tree.OfType<Label>().First());
         Assert.Equal(1, ran);
     }
@@ -149,13 +139,13 @@ public class TemplatedPopupTests
         var app = new TestApp();
         var popup = new OptionSheetPopup
         {
-            Title = "Sort", Groups = new[] { new[] { "Name", "Date" }, new[] { "Up" } }, ItemDataTemplate = TextOf(), CloseButtonCommand = Count(),
+            Title = "Sort", Groups = new[] { new[] { "Name", "Date" }, new[] { "Up" } }, ItemDataTemplate = TestApp.TextOf(), CloseButtonCommand = Count(),
         };
 
         var tree = await app.Show(popup);
 
         Assert.Equal(["Sort", "Name", "Date", "Up"], Texts(tree));
-        Tap(DrawnIcon(tree));
+        Tap(TestApp.DrawnIcon(tree));
         Assert.Equal(1, ran);
     }
 }

@@ -1,5 +1,6 @@
 using Plugin.Maui.Lucide.Resources.Styles;
 using Stubs;
+using Path = Microsoft.Maui.Controls.Shapes.Path;
 using UXDivers.Popups.Maui.Controls;
 
 // MAUI's Application.Current is process-wide, so the tests run one at a time.
@@ -36,4 +37,19 @@ sealed class TestApp : Application
         await Page.Navigation.PushModalAsync(popup);
         return ((IVisualTreeElement)popup).GetVisualTreeDescendants().Skip(1).ToList();
     }
+
+    /// <summary>
+    /// An item template that shows each item as a label with the item's text.
+    /// </summary>
+    public static DataTemplate TextOf() => new(() =>
+    {
+        var label = new Label();
+        label.SetBinding(Label.TextProperty, Binding.SelfPath);
+        return label;
+    });
+
+    /// <summary>
+    /// The grid that holds a template's drawn icon (the close cross or the check).
+    /// </summary>
+    public static Grid DrawnIcon(List<IVisualTreeElement> tree) => (Grid)tree.OfType<Path>().Single().Parent;
 }

@@ -26,8 +26,8 @@ var popup = new SimpleActionPopup { Title = title, Text = text };
 popup.ActionButtonCommand = new Command(async () => await page.Navigation.PopModalAsync());
 await page.Navigation.PushModalAsync(popup);
 
-var root = (Grid)((IVisualTreeElement)popup).GetVisualChildren().OfType<Grid>().Single();
-foreach (var element in root.GetVisualTreeDescendants())
+var descendants = ((IVisualTreeElement)popup).GetVisualChildren().OfType<Grid>().Single().GetVisualTreeDescendants();
+foreach (var element in descendants)
 {
     if (element is Label { Text: not null } shown)
         Console.WriteLine($"popup label: \"{shown.Text}\"");
@@ -35,7 +35,7 @@ foreach (var element in root.GetVisualTreeDescendants())
         Console.WriteLine($"popup button: \"{button.Text}\" {(button.IsVisible ? "visible" : "hidden")}");
 }
 
-var primary = root.GetVisualTreeDescendants().OfType<Button>().Last();
+var primary = descendants.OfType<Button>().Last();
 Console.WriteLine($"modal pages before the primary button: {page.Navigation.ModalStack.Count}");
 primary.Command.Execute(null);
 Console.WriteLine($"modal pages after the primary button: {page.Navigation.ModalStack.Count}");

@@ -9,9 +9,9 @@ public class TemplatedPopupTests
     int ran;
     Command Count() => new(() => ran++);
 
-    static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().Command.Execute(null);
+    static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().Command!.Execute(null);
 
-    static string?[] Texts(IEnumerable<IVisualTreeElement> tree) => tree.OfType<Label>().Where(label => label.IsVisible).Select(label => label.Text).ToArray();
+    static string[] Texts(IEnumerable<IVisualTreeElement> tree) => tree.OfType<Label>().Where(label => label.IsVisible).Select(label => label.Text).ToArray();
 
     [Fact]
     public async Task IconTextPopup_shows_its_values_and_runs_the_action()

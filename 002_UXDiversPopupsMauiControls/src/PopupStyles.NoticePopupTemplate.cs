@@ -6,7 +6,7 @@ namespace UXDivers.Popups.Maui.Controls;
 
 public partial class PopupStyles
 {
-    private sealed partial class be
+    private sealed partial class NoticePopupTemplate
     {
         /// <summary>
         /// Builds the notice's visual tree in code; every appearance value is bound to the

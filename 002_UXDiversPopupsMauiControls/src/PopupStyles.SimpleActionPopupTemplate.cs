@@ -7,7 +7,7 @@ namespace UXDivers.Popups.Maui.Controls;
 
 public partial class PopupStyles : ResourceDictionary
 {
-	private sealed partial class bc
+	private sealed partial class SimpleActionPopupTemplate
 	{
 		internal object LoadDataTemplate()
 		{

@@ -11,7 +11,7 @@ namespace UXDivers.Popups.Maui.Controls
 {
     public partial class PopupStyles
     {
-        private sealed partial class bd
+        private sealed partial class TextPopupTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -20,9 +20,9 @@ public partial class PopupStyles : ResourceDictionary
         Add("ActionModalPopupTemplate", new ControlTemplate(new ActionModalPopupTemplate(this).LoadDataTemplate));
         Add("FloaterPopupTemplate", new ControlTemplate(LoadFloaterPopupTemplate));
         Add("FormPopupTemplate", new ControlTemplate(CreateFormPopupTemplate));
-        Add("SimpleActionPopupTemplate", new ControlTemplate(new bc(this).LoadDataTemplate));
-        Add("TextPopupTemplate", new ControlTemplate(new bd(this).LoadDataTemplate));
-        Add("NoticePopupTemplate", new ControlTemplate(new be(this).LoadDataTemplate));
+        Add("SimpleActionPopupTemplate", new ControlTemplate(new SimpleActionPopupTemplate(this).LoadDataTemplate));
+        Add("TextPopupTemplate", new ControlTemplate(new TextPopupTemplate(this).LoadDataTemplate));
+        Add("NoticePopupTemplate", new ControlTemplate(new NoticePopupTemplate(this).LoadDataTemplate));
         Add("OptionSheetPopupTemplate", new ControlTemplate(LoadOptionSheetPopupTemplate));
     }
 
@@ -40,30 +40,30 @@ public partial class PopupStyles : ResourceDictionary
         public ActionModalPopupTemplate(PopupStyles root) => this.root = root;
     }
 
-    private sealed partial class bc
+    private sealed partial class SimpleActionPopupTemplate
     {
         private readonly PopupStyles root;
 
-        public bc(PopupStyles root) => this.root = root;
+        public SimpleActionPopupTemplate(PopupStyles root) => this.root = root;
     }
 
-    private sealed partial class bd
+    private sealed partial class TextPopupTemplate
     {
         private readonly PopupStyles root;
         private readonly object[] parentValues;
 
-        public bd(PopupStyles root)
+        public TextPopupTemplate(PopupStyles root)
         {
             this.root = root;
             parentValues = new object[] { root };
         }
     }
 
-    private sealed partial class be
+    private sealed partial class NoticePopupTemplate
     {
         private readonly PopupStyles root;
 
-        public be(PopupStyles root) => this.root = root;
+        public NoticePopupTemplate(PopupStyles root) => this.root = root;
     }
 
     private sealed partial class StyleHelper

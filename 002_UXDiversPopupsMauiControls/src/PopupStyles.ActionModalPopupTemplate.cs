@@ -6,7 +6,7 @@ using Microsoft.Maui.Devices;
 
 namespace UXDivers.Popups.Maui.Controls
 {
-    public partial class PopupStyles : global::Microsoft.Maui.Controls.ResourceDictionary
+    public partial class PopupStyles : ResourceDictionary
     {
         private sealed partial class ActionModalPopupTemplate
         {
@@ -17,7 +17,7 @@ namespace UXDivers.Popups.Maui.Controls
             /// </summary>
             internal object LoadDataTemplate()
             {
-                var rootGrid = new global::Microsoft.Maui.Controls.Grid();
+                var rootGrid = new Grid();
                 rootGrid.IgnoreSafeArea = true;
                 var idiom = DeviceInfo.Idiom;
                 // Phones dock the popup to the bottom edge and tablets and desktops center it; any
@@ -33,52 +33,52 @@ namespace UXDivers.Popups.Maui.Controls
                     new RowDefinition(GridLength.Auto),
                     new RowDefinition(GridLength.Auto),
                     new RowDefinition(GridLength.Auto));
-                rootGrid.SetDynamicResource(global::Microsoft.Maui.Controls.Grid.RowSpacingProperty, "SpacingMedium");
-                rootGrid.SetDynamicResource(global::Microsoft.Maui.Controls.Layout.PaddingProperty, "PopupAirSpacing");
+                rootGrid.SetDynamicResource(Grid.RowSpacingProperty, "SpacingMedium");
+                rootGrid.SetDynamicResource(Layout.PaddingProperty, "PopupAirSpacing");
 
-                var border = new global::Microsoft.Maui.Controls.Border();
+                var border = new Border();
                 border.SetBinding(VisualElement.BackgroundProperty, TemplatedBinding("PopupBackground"));
-                border.SetBinding(global::Microsoft.Maui.Controls.Border.StrokeProperty, TemplatedBinding("PopupBorderBrush"));
+                border.SetBinding(Border.StrokeProperty, TemplatedBinding("PopupBorderBrush"));
                 var cornerRadiusBinding = TemplatedBinding("PopupCornerRadius");
                 cornerRadiusBinding.Converter = (IValueConverter)FindStaticResource("PopupCornerRadiusToStrokeShapeConverter");
-                border.SetBinding(global::Microsoft.Maui.Controls.Border.StrokeShapeProperty, cornerRadiusBinding);
-                border.SetBinding(global::Microsoft.Maui.Controls.Border.StrokeThicknessProperty, TemplatedBinding("PopupBorderThickness"));
+                border.SetBinding(Border.StrokeShapeProperty, cornerRadiusBinding);
+                border.SetBinding(Border.StrokeThicknessProperty, TemplatedBinding("PopupBorderThickness"));
                 // The span covers every row, so the background card sits behind all content; it is
                 // added first so later children draw above it.
-                global::Microsoft.Maui.Controls.Grid.SetRowSpan(border, 4);
+                Grid.SetRowSpan(border, 4);
                 // The negative margin pushes the card 24 units past the grid's padding on each
                 // side, so the background reaches beyond the content area.
                 border.Margin = new Thickness(-24d);
                 border.HorizontalOptions = LayoutOptions.Fill;
                 rootGrid.Children.Add(border);
 
-                var titleLabel = new global::Microsoft.Maui.Controls.Label();
-                titleLabel.SetBinding(global::Microsoft.Maui.Controls.Label.TextProperty, TemplatedBinding("Title"));
+                var titleLabel = new Label();
+                titleLabel.SetBinding(Label.TextProperty, TemplatedBinding("Title"));
                 titleLabel.SetDynamicResource(VisualElement.StyleProperty, "TitleStyle");
-                titleLabel.SetDynamicResource(global::Microsoft.Maui.Controls.Label.FontSizeProperty, "SmallTitleFontSize");
+                titleLabel.SetDynamicResource(Label.FontSizeProperty, "SmallTitleFontSize");
                 titleLabel.HorizontalTextAlignment = TextAlignment.Center;
                 rootGrid.Children.Add(titleLabel);
 
                 // The text glyph and the drawn cross share row 0 and are shown in turn: the glyph
                 // when CloseButtonIconText is non-empty, the cross when it is empty. Both invoke
                 // CloseButtonCommand.
-                var closeLabel = new global::Microsoft.Maui.Controls.Label();
+                var closeLabel = new Label();
                 var closeLabelVisibleBinding = TemplatedBinding("CloseButtonIconText");
                 closeLabelVisibleBinding.Converter = (IValueConverter)FindStaticResource("IsNotEmptyStringConverter");
                 closeLabel.SetBinding(VisualElement.IsVisibleProperty, closeLabelVisibleBinding);
                 closeLabel.SetDynamicResource(VisualElement.StyleProperty, "CloseButtonStyle");
-                closeLabel.SetBinding(global::Microsoft.Maui.Controls.Label.TextProperty, TemplatedBinding("CloseButtonIconText"));
+                closeLabel.SetBinding(Label.TextProperty, TemplatedBinding("CloseButtonIconText"));
                 var closeLabelColorBinding = TemplatedBinding("CloseButtonIconColor");
                 // A null CloseButtonIconColor falls back to the shared TextColor resource; the
                 // drawn cross below uses the same fallback.
                 closeLabelColorBinding.TargetNullValue = FindStaticResource("TextColor");
-                closeLabel.SetBinding(global::Microsoft.Maui.Controls.Label.TextColorProperty, closeLabelColorBinding);
+                closeLabel.SetBinding(Label.TextColorProperty, closeLabelColorBinding);
                 var closeLabelTap = new TapGestureRecognizer();
                 closeLabelTap.SetBinding(TapGestureRecognizer.CommandProperty, TemplatedBinding("CloseButtonCommand"));
                 closeLabel.GestureRecognizers.Add(closeLabelTap);
                 rootGrid.Children.Add(closeLabel);
 
-                var closeIconGrid = new global::Microsoft.Maui.Controls.Grid();
+                var closeIconGrid = new Grid();
                 var closeIconVisibleBinding = TemplatedBinding("CloseButtonIconText");
                 closeIconVisibleBinding.Converter = (IValueConverter)FindStaticResource("IsEmptyStringConverter");
                 closeIconGrid.SetBinding(VisualElement.IsVisibleProperty, closeIconVisibleBinding);
@@ -87,12 +87,12 @@ namespace UXDivers.Popups.Maui.Controls
                 closeIconTap.SetBinding(TapGestureRecognizer.CommandProperty, TemplatedBinding("CloseButtonCommand"));
                 closeIconGrid.GestureRecognizers.Add(closeIconTap);
 
-                var closeIconPath = new global::Microsoft.Maui.Controls.Shapes.Path();
+                var closeIconPath = new Microsoft.Maui.Controls.Shapes.Path();
                 closeIconPath.WidthRequest = 24d;
                 closeIconPath.HeightRequest = 24d;
                 // Two strokes across a 24 by 24 box, from (6,6) to (18,18) and from (18,6) to
                 // (6,18), form the cross with a 6 unit inset on each side.
-                closeIconPath.SetValue(global::Microsoft.Maui.Controls.Shapes.Path.DataProperty, new PathGeometryConverter().ConvertFromInvariantString("M6,6 L18,18 M18,6 L6,18"));
+                closeIconPath.SetValue(Microsoft.Maui.Controls.Shapes.Path.DataProperty, new PathGeometryConverter().ConvertFromInvariantString("M6,6 L18,18 M18,6 L6,18"));
                 // The path is open lines, so only the stroke bound below is visible.
                 closeIconPath.Fill = Brush.Transparent;
                 var closeIconColorBinding = TemplatedBinding("CloseButtonIconColor");
@@ -105,14 +105,14 @@ namespace UXDivers.Popups.Maui.Controls
                 rootGrid.Children.Add(closeIconGrid);
 
                 var contentPresenter = new ContentPresenter();
-                global::Microsoft.Maui.Controls.Grid.SetRow(contentPresenter, 1);
+                Grid.SetRow(contentPresenter, 1);
                 rootGrid.Children.Add(contentPresenter);
 
-                var actionButton = new global::Microsoft.Maui.Controls.Button();
-                global::Microsoft.Maui.Controls.Grid.SetRow(actionButton, 2);
+                var actionButton = new Button();
+                Grid.SetRow(actionButton, 2);
                 actionButton.SetDynamicResource(VisualElement.StyleProperty, "PrimaryActionButtonStyle");
-                actionButton.SetBinding(global::Microsoft.Maui.Controls.Button.TextProperty, TemplatedBinding("ActionButtonText"));
-                actionButton.SetBinding(global::Microsoft.Maui.Controls.Button.CommandProperty, TemplatedBinding("ActionButtonCommand"));
+                actionButton.SetBinding(Button.TextProperty, TemplatedBinding("ActionButtonText"));
+                actionButton.SetBinding(Button.CommandProperty, TemplatedBinding("ActionButtonCommand"));
                 // The button stays in row 2 while hidden; since the row is Auto sized it then
                 // takes no height.
                 actionButton.SetBinding(VisualElement.IsVisibleProperty, TemplatedBinding("ShowActionButton"));
@@ -137,7 +137,7 @@ namespace UXDivers.Popups.Maui.Controls
             /// </summary>
             private object FindStaticResource(string key)
             {
-                if (root is global::Microsoft.Maui.Controls.ResourceDictionary dictionary && dictionary.TryGetValue(key, out var value))
+                if (root.TryGetValue(key, out var value))
                     return value;
                 if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
                     return value;

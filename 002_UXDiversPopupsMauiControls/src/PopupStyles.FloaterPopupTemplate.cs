@@ -1,5 +1,3 @@
-#pragma warning disable
-
 using System.Collections.Generic;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -9,7 +7,7 @@ using Microsoft.Maui.Devices;
 
 namespace UXDivers.Popups.Maui.Controls
 {
-    public partial class PopupStyles : global::Microsoft.Maui.Controls.ResourceDictionary
+    public partial class PopupStyles : ResourceDictionary
     {
         object LoadFloaterPopupTemplate()
         {

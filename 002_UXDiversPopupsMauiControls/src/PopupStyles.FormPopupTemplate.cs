@@ -3,7 +3,7 @@ using Microsoft.Maui.Controls;
 
 namespace UXDivers.Popups.Maui.Controls
 {
-	public partial class PopupStyles : global::Microsoft.Maui.Controls.ResourceDictionary
+	public partial class PopupStyles : ResourceDictionary
 	{
 		private Grid CreateFormPopupTemplate()
 		{

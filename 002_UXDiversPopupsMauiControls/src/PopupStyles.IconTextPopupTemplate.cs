@@ -31,7 +31,7 @@ namespace UXDivers.Popups.Maui.Controls {
 
                 // The converter is fetched once from the dictionary, so a missing key throws here
                 // when the template loads rather than when the binding runs.
-                var strokeShapeConverter = (IValueConverter)((ResourceDictionary)root)["PopupCornerRadiusToStrokeShapeConverter"];
+                var strokeShapeConverter = (IValueConverter)root["PopupCornerRadiusToStrokeShapeConverter"];
 
                 // The negative margin lets the border extend past the grid's padding so the popup
                 // background fills the padded area; the 24 is fixed and does not follow the

@@ -1,9 +1,8 @@
-using BindingBase = Microsoft.Maui.Controls.BindingBase;
-using Binding = Microsoft.Maui.Controls.Binding;
-using RelativeBindingSource = Microsoft.Maui.Controls.RelativeBindingSource;
+using Microsoft.Maui.Controls;
+
 namespace UXDivers.Popups.Maui.Controls;
 
-public partial class PopupStyles : global::Microsoft.Maui.Controls.ResourceDictionary
+public partial class PopupStyles : ResourceDictionary
 {
     /// <summary>
     /// Builds one binding per popup setting, each resolved against the templated parent, so a

@@ -14,7 +14,6 @@ public partial class PopupStyles
         /// </summary>
         internal object LoadDataTemplate()
         {
-            var resources = (ResourceDictionary)root;
             var templatedParent = RelativeBindingSource.TemplatedParent;
 
             var grid = new Grid();
@@ -23,7 +22,7 @@ public partial class PopupStyles
             grid.SetDynamicResource(Grid.ColumnSpacingProperty, "SpacingSmall");
             grid.Padding = new Thickness(24, 16);
             grid.SetBinding(View.VerticalOptionsProperty, new Binding("VerticalPosition",
-                converter: (IValueConverter)resources["PopupVerticalPositionToLayoutOptionsConverter"],
+                converter: (IValueConverter)root["PopupVerticalPositionToLayoutOptionsConverter"],
                 source: templatedParent));
             grid.HorizontalOptions = LayoutOptions.Center;
             grid.IgnoreSafeArea = true;
@@ -32,7 +31,7 @@ public partial class PopupStyles
             background.SetBinding(VisualElement.BackgroundProperty, new Binding("PopupBackground", source: templatedParent));
             background.SetBinding(Border.StrokeProperty, new Binding("PopupBorderBrush", source: templatedParent));
             background.SetBinding(Border.StrokeShapeProperty, new Binding("PopupCornerRadius",
-                converter: (IValueConverter)resources["PopupCornerRadiusToStrokeShapeConverter"],
+                converter: (IValueConverter)root["PopupCornerRadiusToStrokeShapeConverter"],
                 source: templatedParent));
             background.SetBinding(Border.StrokeThicknessProperty, new Binding("PopupBorderThickness", source: templatedParent));
             // The negative margin cancels the grid's 24,16 padding, so the border fills the whole
@@ -47,7 +46,7 @@ public partial class PopupStyles
             // This label and the default icon below share column 0 and use opposite converters on
             // IconText, so exactly one of them is visible.
             iconLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("IconText",
-                converter: (IValueConverter)resources["IsNotEmptyStringConverter"],
+                converter: (IValueConverter)root["IsNotEmptyStringConverter"],
                 source: templatedParent));
             iconLabel.SetBinding(Label.TextProperty, new Binding("IconText", source: templatedParent));
             iconLabel.SetBinding(Label.TextColorProperty, new Binding("IconColor", source: templatedParent));
@@ -60,7 +59,7 @@ public partial class PopupStyles
             var defaultIcon = new Grid();
             // An empty IconText shows the drawn check mark in place of the font glyph.
             defaultIcon.SetBinding(VisualElement.IsVisibleProperty, new Binding("IconText",
-                converter: (IValueConverter)resources["IsEmptyStringConverter"],
+                converter: (IValueConverter)root["IsEmptyStringConverter"],
                 source: templatedParent));
             defaultIcon.HorizontalOptions = LayoutOptions.Center;
             defaultIcon.VerticalOptions = LayoutOptions.Center;

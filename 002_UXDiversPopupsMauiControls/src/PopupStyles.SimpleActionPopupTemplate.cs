@@ -1,7 +1,6 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
-using UXDivers.Popups.Maui.Controls;
 
 namespace UXDivers.Popups.Maui.Controls;
 
@@ -37,7 +36,7 @@ public partial class PopupStyles : ResourceDictionary
 			card.SetBinding(Border.StrokeProperty, TemplatedBinding("PopupBorderBrush"));
 			card.SetBinding(Border.StrokeShapeProperty, new Binding(
 				"PopupCornerRadius",
-				converter: (IValueConverter)((ResourceDictionary)this.root)["PopupCornerRadiusToStrokeShapeConverter"],
+				converter: (IValueConverter)this.root["PopupCornerRadiusToStrokeShapeConverter"],
 				source: RelativeBindingSource.TemplatedParent));
 			card.SetBinding(Border.StrokeThicknessProperty, TemplatedBinding("PopupBorderThickness"));
 			// The card spans both rows so it backs the text and the buttons. Adding it first
